@@ -166,7 +166,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 		for(int i = 0; i < myEquip.EquipFixedPropertyName.Length; i++){
 			FixedPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipFixedPropertyName[i])+ "：";
 			float tempValue = myEquip.EquipFixedPropertyValue[i];
-			bool temp = myEquip.PropertyIsFloat(myEquip.EquipFixedPropertyName[i].ToString());
+			bool temp = myC_PanelUI.PropertyIsFloat(myEquip.EquipFixedPropertyName[i].ToString());
 			tempValue *= temp?100:1;
 			FixedPropertyValue.text += tempValue.ToString(temp?"f2":"f0");
 			if(temp){
@@ -187,7 +187,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 			for(i = 0; i < myEquip.EquipSecondPropertyName.Length; i++){
 				SecondPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipSecondPropertyName[i])+ "：";
 				float tempValue = myEquip.EquipSecondPropertyValue[i];
-				bool temp = myEquip.PropertyIsFloat(myEquip.EquipSecondPropertyName[i].ToString());
+				bool temp = myC_PanelUI.PropertyIsFloat(myEquip.EquipSecondPropertyName[i].ToString());
 				tempValue *= temp?100:1;
 				SecondPropertyValue.text += tempValue.ToString(temp?"f2":"f0");
 				if(temp){
