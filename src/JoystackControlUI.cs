@@ -119,9 +119,8 @@ public class JoystackControlUI : MonoBehaviour {
 	private void TouchControlUI(){
 		bool isTouchHalfScreen = false;
 		foreach (Touch touch in Input.touches) {
-			// Stationary touches are ignored, so a finger held still releases the knob to its
-			// origin.
-			if(touch.phase != TouchPhase.Stationary && touch.phase != TouchPhase.Ended){
+			// A finger that moves or is held still drags the knob; an ended touch lets it go.
+			if(touch.phase != TouchPhase.Ended){
 				//只响应左侧屏幕
 			   if(touch.position.x < Screen.width/2){ 
 					isTouchHalfScreen = true;
