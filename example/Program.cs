@@ -70,10 +70,11 @@ static class Program {
 		UILabel label = g.GetComponent<UILabel>();
 		UISprite sprite = g.GetComponent<UISprite>();
 		UIProgressBar bar = g.GetComponent<UIProgressBar>();
+		UIWidget widget = g.GetComponent<UIWidget>();
 		if(!g.activeSelf) line += " (hidden)";
 		if(label != null && label.text != null) line += ": \"" + label.text.Replace("\n", " / ") + "\"";
 		if(sprite != null && sprite.spriteName != null) line += ": sprite " + sprite.spriteName;
-		if((label != null || sprite != null) && !g.GetComponent<UIWidget>().color.Equals(Color.white)) line += " " + g.GetComponent<UIWidget>().color;
+		if(widget != null && !widget.color.Equals(Color.white)) line += " " + widget.color;
 		if(bar != null) line += ": " + bar.value.ToString("f2") + " " + bar.fillDirection;
 		if(g.GetComponent<EquipPropertyPanelUI>() != null) line += t.localPosition.x == 10000 ? " (moved away)" : " (shown)";
 		Console.WriteLine(line);

@@ -276,10 +276,10 @@ namespace UnityEngine {
 			Time.deltaTime = deltaTime;
 			List<MonoBehaviour> fresh;
 			while((fresh = Live().Where(b => !b.started).ToList()).Count > 0){
-				foreach(MonoBehaviour b in fresh) if(!b.awoken) Call(b, "Awake", ref b.awoken);
-				foreach(MonoBehaviour b in fresh) if(Runs(b)) Call(b, "Start", ref b.started);
+				foreach(MonoBehaviour b in fresh) if(!b.awoken){ b.awoken = true; Call(b, "Awake"); }
+				foreach(MonoBehaviour b in fresh) if(Runs(b)){ b.started = true; Call(b, "Start"); }
 			}
-			foreach(MonoBehaviour b in Live().ToList()) if(Runs(b)) Call(b, "Update", ref b.started);
+			foreach(MonoBehaviour b in Live().ToList()) if(Runs(b)) Call(b, "Update");
 		}
 
 		static IEnumerable<MonoBehaviour> Live(){
@@ -288,8 +288,7 @@ namespace UnityEngine {
 
 		static bool Runs(MonoBehaviour b){ return !b.Gone && b.gameObject.activeInHierarchy; }
 
-		static void Call(MonoBehaviour b, string method, ref bool done){
-			done = true;
+		static void Call(MonoBehaviour b, string method){
 			MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if(m != null) m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
