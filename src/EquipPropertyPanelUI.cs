@@ -107,8 +107,8 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 	public void ShowEquipPropertyPanel(Equip myEquip){
 		int addHeight = 0;
 		AtEquip = myEquip;
-		// The panel is parented to the item to take its position, then moved back under myUIRoot
-		// at the end of this method.
+		// The panel is parented to the item to sit 170 units beside it, then moved back under
+		// myUIRoot at the end of this method.
 		this.gameObject.transform.parent = myEquip.transform;
 		this.gameObject.transform.localPosition = new Vector3 (170, 0, 0);
 		Color tempColor = Color.white;
@@ -129,7 +129,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 			tempColor = new Color(1.00f,0.00f,0.00f);
 			break;
 		}
-		this.gameObject.transform.localPosition = new Vector3 (0, 0, 0);
+		this.gameObject.transform.localPosition = new Vector3 (170, 0, 0);
 		EquipName.text = myEquip.EquipName;
 		EquipName.color = tempColor;
 		string type = string.Empty;

@@ -63,6 +63,9 @@ public class KnapsackGoodsShowUI : MonoBehaviour {
 	/// 激活装备属性面板
 	/// </summary>
 	public void ShowProperty(){
+		if(myEquip == null){
+			return;
+		}
 		myPropertyPanelUI.ShowEquipPropertyPanel (myEquip);
 	}
 }

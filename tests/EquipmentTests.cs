@@ -42,9 +42,13 @@ public class EquipmentTests {
 		KnapsackGoodsShowUI item = scene.Item("Wind Boots");
 		Assert.Equal("WindBoots", item.Icon.spriteName);
 		Assert.Equal(new Color(1.00f, 0.62f, 0.00f), item.Back.color);
+		KnapsackGoodsShowUI noEquip = new GameObject("NoEquip").AddComponent<KnapsackGoodsShowUI>();
+		Scene.Frame(0.02f);
+		noEquip.ShowProperty();
+		Assert.Equal(10000, scene.PropertyPanel.transform.localPosition.x);
 		item.ShowProperty();
 		Assert.Equal("Wind Boots", scene.PropertyPanel.EquipName.text);
-		Assert.Equal(item.transform.position, scene.PropertyPanel.transform.position);
+		Assert.Equal(item.transform.position + new Vector3(170, 0, 0), scene.PropertyPanel.transform.position);
 		Assert.Equal(scene.PropertyPanel.myUIRoot, scene.PropertyPanel.transform.parent);
 	}
 
