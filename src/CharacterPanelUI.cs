@@ -97,28 +97,28 @@ public class CharacterPanelUI : MonoBehaviour {
 	/// Updates the property user interface.
 	/// </summary>
 	public void UpdatePropertyUI(){
-		string temp = string.Empty;
+		string typeName = string.Empty;
 		// A character type not listed leaves the name empty and keeps the sprite the logo already
 		// had.
 		switch(myProperty.CharacterType){
 		case AtCharacterTypeEnum.MJK_Man:
-			 temp = "SwordHero Boy";
+			typeName = "SwordHero Boy";
 			CharacterLogo.spriteName = "CharacterLogo1";
 			break;
 		case AtCharacterTypeEnum.MJK_Woman:
-			temp = "SwordHero Girl";
+			typeName = "SwordHero Girl";
 			CharacterLogo.spriteName = "CharacterLogo2";
 			break;
 		case AtCharacterTypeEnum.SJS_Man:
-			temp = "SwordMan";
+			typeName = "SwordMan";
 			CharacterLogo.spriteName = "CharacterLogo1";
 			break;
 		case AtCharacterTypeEnum.SJS_Woman:
-			temp = "SwordWoman";
+			typeName = "SwordWoman";
 			CharacterLogo.spriteName = "CharacterLogo2";
 			break;
 		}
-		CharacterTypeAndLevelLabel.text = "LV" + myProperty.C_property.Level + " " + temp;
+		CharacterTypeAndLevelLabel.text = "LV" + myProperty.C_property.Level + " " + typeName;
 
 		// Both sides of HP and MP show the maximum, so the panel always reads as full, whatever
 		// the current values are.
@@ -152,12 +152,12 @@ public class CharacterPanelUI : MonoBehaviour {
 	/// 将第二属性的数值转换成相应的Str返回
 	/// </summary>
 	/// <returns>The Str.</returns>
-	private string TransitionStr(string P_name,float ValueStr){
+	private string TransitionStr(string P_name,float value){
 		string tempStr = string.Empty;
-		bool temp = PropertyIsFloat(P_name.ToString());
-		ValueStr *= temp?100:1;
-		tempStr += ValueStr.ToString(temp?"f2":"f0");
-		if(temp){
+		bool isFloat = PropertyIsFloat(P_name.ToString());
+		value *= isFloat?100:1;
+		tempStr += value.ToString(isFloat?"f2":"f0");
+		if(isFloat){
 			tempStr += "%";
 		}
 		return tempStr;

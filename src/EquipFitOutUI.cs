@@ -119,10 +119,10 @@ public class EquipFitOutUI : MonoBehaviour {
 	/// 设置装备穿戴UI生成位置
 	/// </summary>
 	/// <param name="myParent">My parent.</param>
-	private void SetPosi(Transform Myparent){
+	private void SetPosi(Transform myParent){
 		// The parent is set before scale and position, so both apply in the slot's local space.
 		ga = Instantiate (Goods_X, Vector3.zero, Quaternion.identity) as GameObject;
-		ga.transform.parent = Myparent;
+		ga.transform.parent = myParent;
 		// Depth 10 draws the worn icon over the slot background.
 		ga.GetComponent<KnapsackGoodsShowUI> ().Icon.depth = 10;
 		ga.transform.localScale = Vector3.one;

@@ -22,7 +22,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 	/// <summary>
 	/// The fit out UI.
 	/// </summary>
-	private EquipFitOutUI myFutIytUI;
+	private EquipFitOutUI myFitOutUI;
 	/// <summary>
 	/// The warning window.
 	/// </summary>
@@ -95,7 +95,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 	private CharacterKnapsack myKnapsack;
 	
 	void Start(){
-		myFutIytUI = GameObject.Find ("ControlScript").GetComponent<EquipFitOutUI>();
+		myFitOutUI = GameObject.Find ("ControlScript").GetComponent<EquipFitOutUI>();
 		myProperty = GameObject.Find ("_InitCharacter").GetComponent<CharacterProperty>();
 		myKnapsack = GameObject.Find ("_InitCharacter").GetComponent<CharacterKnapsack>();
 		this.gameObject.transform.localPosition = new Vector3(10000,0,0);
@@ -166,10 +166,10 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 		for(int i = 0; i < myEquip.EquipFixedPropertyName.Length; i++){
 			FixedPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipFixedPropertyName[i])+ "：";
 			float tempValue = myEquip.EquipFixedPropertyValue[i];
-			bool temp = myC_PanelUI.PropertyIsFloat(myEquip.EquipFixedPropertyName[i].ToString());
-			tempValue *= temp?100:1;
-			FixedPropertyValue.text += tempValue.ToString(temp?"f2":"f0");
-			if(temp){
+			bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipFixedPropertyName[i].ToString());
+			tempValue *= isFloat?100:1;
+			FixedPropertyValue.text += tempValue.ToString(isFloat?"f2":"f0");
+			if(isFloat){
 				FixedPropertyValue.text += "%";
 			}
 			// No newline after the last line, so the label gains no blank trailing line.
@@ -187,10 +187,10 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 			for(i = 0; i < myEquip.EquipSecondPropertyName.Length; i++){
 				SecondPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipSecondPropertyName[i])+ "：";
 				float tempValue = myEquip.EquipSecondPropertyValue[i];
-				bool temp = myC_PanelUI.PropertyIsFloat(myEquip.EquipSecondPropertyName[i].ToString());
-				tempValue *= temp?100:1;
-				SecondPropertyValue.text += tempValue.ToString(temp?"f2":"f0");
-				if(temp){
+				bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipSecondPropertyName[i].ToString());
+				tempValue *= isFloat?100:1;
+				SecondPropertyValue.text += tempValue.ToString(isFloat?"f2":"f0");
+				if(isFloat){
 					SecondPropertyValue.text += "%";
 				}
 				if(i != myEquip.EquipSecondPropertyName.Length - 1){
@@ -227,7 +227,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Judg fit out is put equip.
+	/// Equips or removes the shown equip.
 	/// </summary>
 	public void FitOutIsPutEquip(){
 
@@ -243,11 +243,11 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 				return;
 			}
 			Camera.main.audio.PlayOneShot(EquipPutAudio);
-			myFutIytUI.EquipFitOut(AtEquip);
+			myFitOutUI.EquipFitOut(AtEquip);
 			myKnapsack.GetEquipItem (AtEquip.EquipType, AtEquip.EquipID).IsFitOut = true;
 		}else{
 			Camera.main.audio.PlayOneShot(EquipOutAudio);
-			myFutIytUI.EquipUnloadOut(AtEquip);
+			myFitOutUI.EquipUnloadOut(AtEquip);
 		}
 		this.gameObject.transform.localPosition = new Vector3(10000,0,0);
 		myC_PanelUI.UpdatePropertyUI ();

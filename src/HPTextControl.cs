@@ -13,12 +13,12 @@ public class HPTextControl : MonoBehaviour {
 	public Color nameColor = Color.white;
 	
 	private HPBarUI barScript;
-	private bool isboss;
+	private bool isBoss;
 	
 	void Start(){
 		// Expects the parent to carry EnemyProperty.
-		isboss = transform.parent.GetComponent<EnemyProperty>().IsBoss;
-		if(!isboss){
+		isBoss = transform.parent.GetComponent<EnemyProperty>().IsBoss;
+		if(!isBoss){
 			GameObject instanceGa = Instantiate(HDBarGa, Vector3.zero, Quaternion.identity)as GameObject;
 			barScript = instanceGa.GetComponent<HPBarUI> ();
 			instanceGa.transform.parent = CreatePosi;
@@ -30,7 +30,7 @@ public class HPTextControl : MonoBehaviour {
 	}
 	
 	void Update(){
-		if(!isboss){
+		if(!isBoss){
 			// Passes the quaternion's y component, not an angle in degrees; only its sign matters
 			// in UpdateRota.
 			barScript.UpdateRota(transform.parent.transform.localRotation.y);
@@ -43,7 +43,7 @@ public class HPTextControl : MonoBehaviour {
 	/// <param name="atValue">At value.</param>
 	/// <param name="maxValue">Max value.</param>
 	public void UpdateBar(int atValue,int maxValue){
-		if(!isboss){
+		if(!isBoss){
 			barScript.UpdateBar(atValue,maxValue);
 		}
 	}

@@ -55,7 +55,7 @@ public class JoystackControlUI : MonoBehaviour {
 		}else{
 			MovePosiNorm = Vector3.zero;
 		}
-		JudegAngleMove();
+		JudgeAngleMove();
 	}
 	
 	/// <summary>
@@ -80,32 +80,32 @@ public class JoystackControlUI : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Judegs the angle move.
+	/// Judges the angle move.
 	/// </summary>
-	private void JudegAngleMove(){
+	private void JudgeAngleMove(){
 	//核心代码：反正切函数，根据对边比邻边值求出弧度，再根据弧度求出度数
-		float dat = Mathf.Atan ((transform.localPosition.y-Origin.y)/(transform.localPosition.x-Origin.x));
-		float angle = dat*180/3.14f;
-		float wihouAngle = (transform.localPosition - Origin).normalized.y;
+		float radian = Mathf.Atan ((transform.localPosition.y-Origin.y)/(transform.localPosition.x-Origin.x));
+		float angle = radian*180/3.14f;
+		float directionY = (transform.localPosition - Origin).normalized.y;
 		if(Vector3.Distance(transform.localPosition, Origin) > ActiveMoveDistance){
 			// Snaps to eight directions in 45° sectors: vertical ±0.8, horizontal ±1, diagonals
 			// ±0.65.
 			bool isVertical = angle < -67.5 && angle > -90 || angle > 67.5 && angle < 90;
-			if(wihouAngle >= 0 && isVertical){
+			if(directionY >= 0 && isVertical){
 				FiexdMovePosiNorm = new Vector3(0,0.8f,0);
-			}else if(wihouAngle <= 0 && isVertical){
+			}else if(directionY <= 0 && isVertical){
 				FiexdMovePosiNorm = new Vector3(0,-0.8f,0);
-			}else if(wihouAngle >= 0 && angle < 0 && angle > -22.5 || wihouAngle <= 0 && angle > 0 && angle < 22.5){
+			}else if(directionY >= 0 && angle < 0 && angle > -22.5 || directionY <= 0 && angle > 0 && angle < 22.5){
 				FiexdMovePosiNorm = new Vector3(-1,0,0);
-			}else if(wihouAngle >= 0 && angle < 22.5 && angle > 0 || wihouAngle <= 0 && angle > -22.5 && angle < 0){
+			}else if(directionY >= 0 && angle < 22.5 && angle > 0 || directionY <= 0 && angle > -22.5 && angle < 0){
 				FiexdMovePosiNorm = new Vector3(1,0,0);
-			}else if(wihouAngle > 0 && angle < -22.5 && angle > -67.5){
+			}else if(directionY > 0 && angle < -22.5 && angle > -67.5){
 				FiexdMovePosiNorm = new Vector3(-0.65f,0.65f,0);
-			}else if(wihouAngle > 0 && angle < 67.5 && angle > 22.5){
+			}else if(directionY > 0 && angle < 67.5 && angle > 22.5){
 				FiexdMovePosiNorm = new Vector3(0.65f,0.65f,0);
-			}else if(wihouAngle < 0 && angle < 67.5 && angle > 22.5){
+			}else if(directionY < 0 && angle < 67.5 && angle > 22.5){
 				FiexdMovePosiNorm = new Vector3(-0.65f,-0.65f,0);
-			}else if(wihouAngle < 0 && angle < -22.5 && angle > -67.5){
+			}else if(directionY < 0 && angle < -22.5 && angle > -67.5){
 				FiexdMovePosiNorm = new Vector3(0.65f,-0.65f,0);
 			}
 		}else{

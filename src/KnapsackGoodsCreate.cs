@@ -35,7 +35,7 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 	/// <summary>
 	/// The fit out UI.
 	/// </summary>
-	private EquipFitOutUI myFutIytUI;
+	private EquipFitOutUI myFitOutUI;
 	/// <summary>
 	/// The prop ga.
 	/// </summary>
@@ -51,7 +51,7 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 
 	void Start(){
 		myKnapsack = GameObject.Find ("_InitCharacter").GetComponent<CharacterKnapsack>();
-		myFutIytUI = GameObject.Find ("ControlScript").GetComponent<EquipFitOutUI>();
+		myFitOutUI = GameObject.Find ("ControlScript").GetComponent<EquipFitOutUI>();
 		UpdatePropUI();
 		UpdateKnapsackEquipUI ();
 	}
@@ -59,17 +59,17 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 	/// <summary>
 	/// Creates the knapsack equip item.
 	/// </summary>
-	/// <param name="myEquipType">My equip type.</param>
+	/// <param name="myEquip">My equip.</param>
 	public GameObject CreateKnapsackEquipItem(Equip myEquip){
 		// An equip type with no grid returns null, and the parent assignment below then throws.
-		GameObject tempGacket = EquipparentGrid(myEquip.EquipType);
+		GameObject parentGrid = EquipParentGrid(myEquip.EquipType);
 		GameObject instanceEquip = Instantiate (Goods_X,Vector3.zero,Quaternion.identity)as GameObject;
 		instanceEquip.GetComponent<Equip>().AssignEquip(myEquip);
-		instanceEquip.transform.parent = tempGacket.transform;
+		instanceEquip.transform.parent = parentGrid.transform;
 		instanceEquip.transform.localPosition = Vector3.zero;
-		instanceEquip.transform.localScale = tempGacket.transform.localScale;
+		instanceEquip.transform.localScale = parentGrid.transform.localScale;
 		// UIGrid lays out its children again after each insertion.
-		tempGacket.GetComponent<UIGrid>().Reposition();
+		parentGrid.GetComponent<UIGrid>().Reposition();
 		return instanceEquip;
 	}
 
@@ -86,11 +86,11 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Equipparents the grid.
+	/// The grid that holds items of the type.
 	/// </summary>
 	/// <returns>The grid.</returns>
 	/// <param name="myType">My type.</param>
-	private GameObject EquipparentGrid(EquipTypeEnum myType){
+	private GameObject EquipParentGrid(EquipTypeEnum myType){
 		switch (myType) {
 		case EquipTypeEnum.Weapon:
 			return WeaponGrid;
@@ -115,10 +115,10 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 		// PropLa and PropGa are indexed by the PropEnum value, so enum values must run 0..n−1 in
 		// the same order as the arrays.
 		for(int i = 0;i < System.Enum.GetValues(typeof(PropEnum)).Length;i++){
-			int temp = myKnapsack.GetPropValue((PropEnum)i);
-			PropLa[i].text = temp.ToString();
+			int count = myKnapsack.GetPropValue((PropEnum)i);
+			PropLa[i].text = count.ToString();
 			// Items with a zero or negative count are hidden, but their labels still update.
-			if(temp <= 0){
+			if(count <= 0){
 				PropGa[i].SetActive(false);
 			}else{
 				PropGa[i].SetActive(true);
@@ -138,7 +138,7 @@ public class KnapsackGoodsCreate : MonoBehaviour {
 				if(equipList[j].IsFitOut){
 					// The new UI copy is worn, not the list entry, so the marker it sets is on
 					// this item.
-					myFutIytUI .EquipFitOut(tempGa.GetComponent<Equip>());
+					myFitOutUI.EquipFitOut(tempGa.GetComponent<Equip>());
 				}
 			}
 		}
