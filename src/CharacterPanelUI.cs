@@ -127,7 +127,7 @@ public class CharacterPanelUI : MonoBehaviour {
 		EXPLabel.text = myProperty.C_property.CurExp + "/" + myProperty.C_property.MaxExp;
 		// Float division gives the bar fraction, e.g. 30/120 = 0.25; a MaxExp of 0 yields NaN or
 		// infinity instead of an exception.
-		ExpBar.value = (float)myProperty.C_property.CurExp / (float)myProperty.C_property.MaxExp;
+		ExpBar.value = (float)myProperty.C_property.CurExp / myProperty.C_property.MaxExp;
 
 		MightLabel.text = "Power：" + myProperty.C_property.GetBasePropertyValue(BasePropertyEnum.Might);
 		WitLabel.text = "IQ：" + myProperty.C_property.GetBasePropertyValue(BasePropertyEnum.Wit);
@@ -154,7 +154,7 @@ public class CharacterPanelUI : MonoBehaviour {
 	/// <returns>The Str.</returns>
 	private string TransitionStr(string P_name,float value){
 		string tempStr = string.Empty;
-		bool isFloat = PropertyIsFloat(P_name.ToString());
+		bool isFloat = PropertyIsFloat(P_name);
 		value *= isFloat?100:1;
 		tempStr += value.ToString(isFloat?"f2":"f0");
 		if(isFloat){

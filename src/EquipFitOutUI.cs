@@ -105,8 +105,8 @@ public class EquipFitOutUI : MonoBehaviour {
 	/// </summary>
 	/// <param name="myEquip">My equip.</param>
 	public void EquipUnloadOut(Equip myEquip){
-		// Expects the slot to hold a marker from an earlier EquipFitOut; if it was never set, line
-		// 281 throws.
+		// Expects the slot to hold a marker from an earlier EquipFitOut; if it was never set, the
+		// marker lines below throw.
 		Destroy (OutEquipUI[(int)myEquip.EquipType]);
 		Messenger.Broadcast<Equip>("UnfixEquip",myEquip);
 		OutEquipFixOutUI[(int)myEquip.EquipType].transform.parent.GetComponent<Equip>().IsFitOut = false;

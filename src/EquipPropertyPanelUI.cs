@@ -166,7 +166,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 		for(int i = 0; i < myEquip.EquipFixedPropertyName.Length; i++){
 			FixedPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipFixedPropertyName[i])+ "：";
 			float tempValue = myEquip.EquipFixedPropertyValue[i];
-			bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipFixedPropertyName[i].ToString());
+			bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipFixedPropertyName[i]);
 			tempValue *= isFloat?100:1;
 			FixedPropertyValue.text += tempValue.ToString(isFloat?"f2":"f0");
 			if(isFloat){
@@ -187,7 +187,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 			for(i = 0; i < myEquip.EquipSecondPropertyName.Length; i++){
 				SecondPropertyValue.text += myEquip.ConvertPropertyName(myEquip.EquipSecondPropertyName[i])+ "：";
 				float tempValue = myEquip.EquipSecondPropertyValue[i];
-				bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipSecondPropertyName[i].ToString());
+				bool isFloat = myC_PanelUI.PropertyIsFloat(myEquip.EquipSecondPropertyName[i]);
 				tempValue *= isFloat?100:1;
 				SecondPropertyValue.text += tempValue.ToString(isFloat?"f2":"f0");
 				if(isFloat){
@@ -217,7 +217,7 @@ public class EquipPropertyPanelUI : MonoBehaviour {
 		}else{
 			Explain.gameObject.SetActive(true);
 		}
-		SellGa.gameObject.SetActive(myEquip.IsFitOut?false:true);
+		SellGa.gameObject.SetActive(!myEquip.IsFitOut);
 		FitOutLabel.text = myEquip.IsFitOut?"Remove":"Equipment";
 		// Height is 500 minus the space removed, e.g. a white jacket: 500 − 150 − 110 = 240.
 		Back.SetDimensions (280, 500 - addHeight);

@@ -16,8 +16,8 @@ public class HPBarUI : MonoBehaviour {
 			barBack.value -= Time.deltaTime * BarBackReduceSpeed;
 		}
 		// Foregrounds at exactly 0 are hidden so no sliver shows.
-		bar.foregroundWidget.gameObject.SetActive(bar.value == 0?false:true);
-		barBack.foregroundWidget.gameObject.SetActive(barBack.value == 0?false:true);
+		bar.foregroundWidget.gameObject.SetActive(bar.value != 0);
+		barBack.foregroundWidget.gameObject.SetActive(barBack.value != 0);
 	}
 	
 	/// <summary>

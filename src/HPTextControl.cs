@@ -33,7 +33,7 @@ public class HPTextControl : MonoBehaviour {
 		if(!isBoss){
 			// Passes the quaternion's y component, not an angle in degrees; only its sign matters
 			// in UpdateRota.
-			barScript.UpdateRota(transform.parent.transform.localRotation.y);
+			barScript.UpdateRota(transform.parent.localRotation.y);
 		}
 	}
 	

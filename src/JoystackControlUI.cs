@@ -46,8 +46,7 @@ public class JoystackControlUI : MonoBehaviour {
 		dis = Vector3.Distance(transform.localPosition, Origin);
 		if(dis >= MoveMaxDistance){
 			// Clamps to the rim, e.g. offset 300 with max 150 is halved.
-			Vector3 v3 = Origin + (transform.localPosition - Origin) * MoveMaxDistance / dis;
-			transform.localPosition = v3;
+			transform.localPosition = Origin + (transform.localPosition - Origin) * MoveMaxDistance / dis;
 		}
 		// Offsets within ActiveMoveDistance count as no input.
 		if(Vector3.Distance(transform.localPosition, Origin) > ActiveMoveDistance){
